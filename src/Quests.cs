@@ -107,7 +107,7 @@ public class Quests : MonoBehaviour
        if (dircection == 4)
        {
            distanceX = UnityEngine.Random.Range(MinDistance, MaxDistance);
-           distanceZ = distanceX;
+           distanceZ = distanceX*-1;
            directions = "S/E";
            curentDirection = new Vector3(-.5f, 0, .5f);
        }
@@ -137,7 +137,7 @@ public class Quests : MonoBehaviour
        if (dircection == 8)
        {
            distanceX = UnityEngine.Random.Range(MinDistance*-1, MaxDistance*-1);
-           distanceZ = distanceX;
+           distanceZ = distanceX*-1;
            directions = "N/W";
            curentDirection = new Vector3(.5f, 0, -.5f);
        }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using TMPro;
 using UnityEngine.UI;
 
 /// <summary>
@@ -97,12 +96,12 @@ public class World : MonoBehaviour
 
             GameObject waterBlockisland0031 = Instantiate(WaterBlockisland0031);
             waterBlockisland0031.SetActive(false);
-            waterBlockisland003List.Add(waterBlockisland0031);
+            waterBlockisland0031List.Add(waterBlockisland0031);
             waterBlockisland0031.transform.SetParent(gameObject.transform);
 
             GameObject waterBlockisland003 = Instantiate(WaterBlockisland003);
             waterBlockisland003.SetActive(false);
-            waterBlockisland0031List.Add(waterBlockisland003);
+            waterBlockisland003List.Add(waterBlockisland003);
             waterBlockisland003.transform.SetParent(gameObject.transform);
         }
         // Update reads center every frame, so a tag named in centername must exist by the end of

@@ -87,9 +87,7 @@ public class fireing : MonoBehaviour
             
             RaycastHit leftRaycastHit;
 
-            // The cast offset uses world z rather than the ship's forward, so the spread is not
-            // rotated with the ship as the drawn rays are.
-            if (Physics.Raycast(shotRayLocation.transform.position + new Vector3(0,0,(RayCount* raySpacing/2 - (raySpacing *i + (raySpacing /2)))), shotRayLocation.transform.TransformDirection(Vector3.left), out leftRaycastHit, shotDetectionDistance))
+            if (Physics.Raycast(shotRayLocation.transform.position + (RayCount* raySpacing/2 - (raySpacing *i + (raySpacing /2))) * shotRayLocation.transform.forward, shotRayLocation.transform.TransformDirection(Vector3.left), out leftRaycastHit, shotDetectionDistance))
             {
                 if (leftRaycastHit.transform.gameObject.tag == target)
                 {
@@ -120,7 +118,7 @@ public class fireing : MonoBehaviour
             
             RaycastHit rightRaycastHit;
 
-            if (Physics.Raycast(shotRayLocation.transform.position + new Vector3(0,0,(RayCount* raySpacing/2 - (raySpacing *i + (raySpacing /2)))), shotRayLocation.transform.TransformDirection(Vector3.right), out rightRaycastHit, shotDetectionDistance))
+            if (Physics.Raycast(shotRayLocation.transform.position + (RayCount* raySpacing/2 - (raySpacing *i + (raySpacing /2))) * shotRayLocation.transform.forward, shotRayLocation.transform.TransformDirection(Vector3.right), out rightRaycastHit, shotDetectionDistance))
             {
                 if (rightRaycastHit.transform.gameObject.tag == target)
                 {

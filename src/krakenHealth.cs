@@ -20,8 +20,6 @@ public class krakenHealth : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        // The bar is updated before the hit is subtracted, so it always shows one hit behind.
-        bossBar.GetComponent<Slider>().value = health;
         if (other.tag == "cannonBall")
         {
             health -= 1;
@@ -33,6 +31,7 @@ public class krakenHealth : MonoBehaviour
                 
             }
         }
+        bossBar.GetComponent<Slider>().value = health;
     }
 
 }

@@ -29,6 +29,7 @@ public class swipDetection : MonoBehaviour
             endY = Input.mousePosition.y;
             swipeAmmountX = (endX - startX) /devider;
             swipeAmmountY = (endY - startY) /devider;
+            tempSwipeDistance = Vector3.Distance(new Vector3(startX, startY, 0), new Vector3(endX, endY, 0)) /devider;
 
         }
         if (Input.GetButtonUp("Fire1"))

@@ -28,10 +28,10 @@ public class tentacleControler : MonoBehaviour
     /// </summary>
     IEnumerator Start()
     {
+        player = GameObject.FindGameObjectWithTag("Player");
         yield return new WaitForSeconds(2);
         StartPoint =  this.gameObject.transform.position;
         StartCoroutine(StartMovment());
-        player = GameObject.FindGameObjectWithTag("Player");
     }
     /// <summary>
     /// Picks a new wander target on each pass and restarts itself, so the loop ends only once the
@@ -97,8 +97,8 @@ public class tentacleControler : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Read before this frame's claim, so a tentacle that claims the slot starts chasing the
-        // following frame.
+        // Read before this frame's claim, so a tentacle that takes the slot over from another starts
+        // chasing the following frame.
         atackingTenticle = tentacleManager.GetComponent<tenticleManager>().atackingTenticle;
         if (krakenHead.GetComponent<krakenHealth>().health <= 0)
         {
@@ -112,6 +112,7 @@ public class tentacleControler : MonoBehaviour
                 if (atackingTenticle == null)
                 {
                     tentacleManager.GetComponent<tenticleManager>().atackingTenticle = this.gameObject;
+                    atackingTenticle = this.gameObject;
                 }
                 // The closest tentacle in range takes over as attacker, so only one chases the
                 // player at a time.

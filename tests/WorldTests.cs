@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class WorldTests : GameTest
+{
+    static GameObject PieceAt(World world, Vector3 cell) => world.chunkMap3[world.chunkMap1.IndexOf(cell)];
+
+    [Fact]
+    public void OceanIsStreamedFromPoolsAroundThePlayer()
+    {
+        World world = Game();
+        Assert.Equal(200, world.waterList.Count);
+        Assert.All(world.waterBlockisland003List, piece => Assert.Equal("WaterBlockisland003(Clone)", piece.name));
+        Assert.All(world.waterBlockisland0031List, piece => Assert.Equal("WaterBlockisland0031(Clone)", piece.name));
+        Assert.Equal(9, world.chunkMap1.Count);
+        foreach (float x in new[] { -40f, 0, 40 })
+            foreach (float z in new[] { -40f, 0, 40 })
+                Assert.True(PieceAt(world, new Vector3(x, 0, z)).activeSelf);
+        GameObject origin = PieceAt(world, Vector3.zero);
+        Assert.Equal("Water(Clone)", origin.name);
+        Tile[,] tiles = PieceAt(world, new Vector3(40, 0, -40)).GetComponent<Chunk>().tiles;
+        Assert.Equal(1600, tiles.Length);
+        Assert.Equal((79, -1), (tiles[39, 39].x, tiles[39, 39].y));
+
+        Player.transform.position = new Vector3(400, 0, 0);
+        Host.Run(0.2f);
+        Assert.DoesNotContain(Vector3.zero, world.chunkMap1);
+        Assert.Equal(new Vector3(400, 0, 0), PieceAt(world, new Vector3(400, 0, 0)).transform.position);
+        var pools = new[] { world.questList, world.waterList, world.waterBlockisland001List, world.waterBlockisland0011List, world.waterBlockisland002List,
+            world.waterBlockisland0021List, world.waterBlockisland003List, world.waterBlockisland0031List };
+        List<GameObject> shown = pools.SelectMany(pool => pool).Where(piece => piece.activeSelf).ToList();
+        Assert.Equal(world.chunkMap1.Count, shown.Count);
+        Assert.All(shown, piece => Assert.True(piece.transform.position.x >= 320));
+    }
+
+    [Theory]
+    [InlineData(true, "kraken(Clone)")]
+    [InlineData(false, "Quest(Clone)")]
+    public void QuestDestinationGetsTheQuestOrTheBossPiece(bool boss, string piece)
+    {
+        World world = Game();
+        var quests = Find<Quests>("questManager");
+        quests.destenation = new Vector3(400, 0, 0);
+        quests.IsBoss = boss;
+        Player.transform.position = new Vector3(400, 0, 0);
+        Host.Frame();
+        Assert.Equal(piece, PieceAt(world, new Vector3(400, 0, 0)).name);
+    }
+}
+
+public class QuestTests : GameTest
+{
+    [Fact]
+    public void QuestIsMadeAndTravelCountedAndTheBottleGivesTheNext()
+    {
+        Game();
+        var quests = Find<Quests>("questManager");
+        Assert.Equal("Kraken last seen " + quests.distanceToGoal + "M " + quests.directions, Find<Text>("instructionsText").text);
+        Assert.Equal(quests.destenation, GameObject.Find("questMarker").transform.position);
+        Assert.Equal(0, quests.destenation.x % 40);
+        Assert.Equal(0, quests.destenation.z % 40);
+        Player.transform.position = new Vector3(0, 0, 30);
+        Host.Frame();
+        Assert.Equal("3m", Find<Text>("travelText").text);
+
+        quests.IsBoss = false;
+        Player.transform.position = quests.destenation;
+        Host.Run(0.1f);
+        GameObject message = GameObject.Find("message");
+        Assert.False(Find<Canvas>("map-canvas").enabled);
+        Player.transform.position = message.transform.position;
+        Host.Run(0.1f);
+        Assert.Equal(Player.transform.position, quests.startPoint);
+        Assert.True(Find<Canvas>("map-canvas").enabled);
+        Assert.True(message == null);
+        Assert.NotNull(GameObject.Find("questSound(Clone)"));
+    }
+
+    [Fact]
+    public void QuestsHeadTheirWayAtSnappedDistancesAndNeverStraightBack()
+    {
+        Game();
+        var quests = Find<Quests>("questManager");
+        var signs = new Dictionary<string, (int, int)>
+        {
+            ["North"] = (0, 1), ["N/E"] = (1, 1), ["east"] = (1, 0), ["S/E"] = (1, -1),
+            ["South"] = (0, -1), ["S/W"] = (-1, -1), ["West"] = (-1, 0), ["N/W"] = (-1, 1),
+        };
+        var seen = new HashSet<string>();
+        for (int i = 0; i < 100; i++)
+        {
+            Vector3 before = quests.curentDirection;
+            quests.MakeQuest();
+            seen.Add(quests.directions);
+            Assert.Equal(signs[quests.directions], (System.Math.Sign(quests.distanceX), System.Math.Sign(quests.distanceZ)));
+            foreach (int distance in new[] { quests.distanceX, quests.distanceZ })
+                Assert.Contains(System.Math.Abs(distance), new[] { 0, 80, 120, 160 });
+            Assert.NotEqual(-before, quests.curentDirection);
+        }
+        Assert.Equal(8, seen.Count);
+    }
+
+    [Theory]
+    [InlineData(1, true, 4)]
+    [InlineData(1000, false, 999)]
+    public void BossChanceGrowsEachQuestAndResetsOnABoss(int chance, bool boss, int after)
+    {
+        Game();
+        var quests = Find<Quests>("questManager");
+        quests.chanceToBeBoss = chance;
+        quests.previousDirection = Vector3.up;
+        quests.MakeQuest();
+        Assert.Equal(boss, quests.IsBoss);
+        Assert.Equal(after, quests.chanceToBeBoss);
+    }
+}
