@@ -121,6 +121,7 @@ public static class Scenes
         track.rightButton = Make("rightButton");
         track.rightButton.AddComponent<Button>();
         Make("lineMarker").AddComponent<lineMarcker>();
+        Make("targetPointer").AddComponent<PointToMovmentTarget>();
         var pause = Make("pauseManager").AddComponent<pauseManager>();
         pause.pauseMenue = Make("pauseMenu");
         pause.pauseMenue.SetActive(false);
@@ -151,6 +152,9 @@ public static class Scenes
         lazer.sightsGradiant = Make("sights", ship);
         lazer.sightsGradiant.AddComponent<MeshRenderer>().enabled = false;
         lazer.lazerlifeTime = 1;
+        GameObject release = Make("release", ship);
+        Sphere(release, 60, true);
+        release.AddComponent<getRidImportantObjectsNearby>();
         return ship;
     }
 
@@ -263,6 +267,7 @@ public static class Scenes
         {
             GameObject tentacle = Make("tentacle" + i, kraken, position: new Vector3(i * 15 - 15, 0, 12));
             Sphere(tentacle, 20, true);
+            tentacle.AddComponent<krakenTentHealth>();
             var arm = tentacle.AddComponent<tentacleControler>();
             arm.krakenHead = arm.tentacleManager = kraken;
             arm.distanceToAtack = 30;

@@ -22,11 +22,6 @@ public class CameraTests : GameTest
         Host.Frame();
         Assert.DoesNotContain(chest, aim.vectors);
 
-        var release = new GameObject("release");
-        release.AddComponent<Rigidbody>();
-        release.AddComponent<SphereCollider>().isTrigger = true;
-        release.GetComponent<SphereCollider>().radius = 60;
-        release.AddComponent<getRidImportantObjectsNearby>();
         chest.transform.position = new Vector3(50, 0, 0);
         Host.Run(0.1f);
         aim.vectors.Add(chest);

@@ -14,7 +14,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool playOnAwake = true;
+        internal bool playOnAwake = true;
         public float pitch = 1;
         float loudness = 1;
         double endsAt = double.MinValue;
@@ -58,7 +58,7 @@ namespace UnityEngine
 
     public struct Keyframe
     {
-        public float time, value;
+        internal readonly float time, value;
 
         public Keyframe(float time, float value)
         {
@@ -70,7 +70,7 @@ namespace UnityEngine
     // Straight lines between the keys, held flat before the first and after the last.
     public class AnimationCurve
     {
-        public Keyframe[] keys;
+        readonly Keyframe[] keys;
 
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
 

@@ -8,7 +8,7 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
-        public virtual string name { get; set; }
+        public string name { get; set; }
 
         // A destroyed object compares equal to null, as in Unity.
         public static bool operator ==(Object a, Object b)
@@ -29,12 +29,8 @@ namespace UnityEngine
             if (obj != null) Host.destroyQueue.Add(obj);
         }
 
-        public static void DontDestroyOnLoad(Object target)
-        {
-            Transform t = target is GameObject go ? go.transform : ((Component)target).transform;
-            while (t.parent != null) t = t.parent;
-            t.gameObject.kept = true;
-        }
+        // The object (a root, as in Unity) outlives scene loads.
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).kept = true;
     }
 
     public sealed class GameObject : Object
@@ -43,8 +39,6 @@ namespace UnityEngine
         internal bool activeSelfField = true, isPrefab, kept;
         public string tag = "Untagged";
         public Transform transform { get; }
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -102,7 +96,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 

@@ -10,7 +10,7 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public float mass = 1;
+        internal float mass = 1;
         public float drag;
         Vector3 speed, acceleration;
         bool sleeping;
@@ -86,7 +86,7 @@ namespace UnityEngine
 
     public struct Ray
     {
-        public Vector3 origin, direction;
+        internal readonly Vector3 origin, direction;
 
         public Ray(Vector3 origin, Vector3 direction)
         {
@@ -182,7 +182,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60;
+        internal float fieldOfView = 60;
 
         // A perspective camera: the ray leaves the camera through the screen point.
         public Ray ScreenPointToRay(Vector3 pos)

@@ -12,7 +12,7 @@ namespace UnityEngine.UI
     public class Slider : Behaviour
     {
         float current;
-        public float minValue;
+        internal float minValue;
         public float maxValue = 1;
 
         public float value
