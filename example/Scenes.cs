@@ -83,8 +83,8 @@ public static class Scenes
 
         var quests = Make("questManager").AddComponent<Quests>();
         quests.destenationMarcker = Make("questMarker");
-        quests.MinDistance = 80;
-        quests.MaxDistance = 200;
+        quests.MinDistance = 160;
+        quests.MaxDistance = 240;
         quests.DefaultchanceToBeBoss = quests.chanceToBeBoss = 4;
         quests.incriseBossChanceStep = 1;
         quests.travleDistance = Make("travelText").AddComponent<Text>();
@@ -247,9 +247,8 @@ public static class Scenes
         GameObject bottle = Make("bottle", piece, position: new Vector3(20, 0, 20));
         bottle.SetActive(false);
         piece.AddComponent<spawnBottle>().bottle = bottle;
-        GameObject message = Make("message", bottle);
-        Sphere(message, 3, true);
-        message.AddComponent<giveQuest>().newQuestSound = questSound;
+        Sphere(bottle, 3, true);
+        bottle.AddComponent<giveQuest>().newQuestSound = questSound;
         return piece;
     }
 

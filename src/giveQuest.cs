@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// One-shot quest giver: touching it as the player starts a new quest and then removes this pickup.
+/// Quest giver: touching it as the player starts a new quest and then hides this pickup until its
+/// piece is reused.
 /// </summary>
 public class giveQuest : MonoBehaviour
 {
@@ -24,9 +25,9 @@ public class giveQuest : MonoBehaviour
             quesMaker.GetComponent<Quests>().MakeQuest();
             Instantiate(newQuestSound);
             mapGen.GetComponent<Canvas>().enabled = true;
-            // Destroyed after the first player touch, so a second quest can't be started from
-            // here.
-            Destroy(gameObject);
+            // Hidden after the player's touch, so a second quest can't be started from here until
+            // spawnBottle shows it again on the piece's next use.
+            gameObject.SetActive(false);
         }
     }
 }

@@ -23,12 +23,13 @@ public class tentacleControler : MonoBehaviour
     public GameObject player;
     public float tenticleY;
     /// <summary>
-    /// Waits 2 s before taking the rest position, so StartPoint is wherever the tentacle sits at
-    /// that moment.
+    /// Takes StartPoint where the tentacle is placed, so during the 2 s wait the leash measures from
+    /// there while nextPosition is still zero; the rest position is where it sits when the wait ends.
     /// </summary>
     IEnumerator Start()
     {
         player = GameObject.FindGameObjectWithTag("Player");
+        StartPoint =  this.gameObject.transform.position;
         yield return new WaitForSeconds(2);
         StartPoint =  this.gameObject.transform.position;
         StartCoroutine(StartMovment());

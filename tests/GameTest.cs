@@ -45,6 +45,8 @@ public abstract class GameTest : IDisposable
 
     protected static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
+    protected static GameObject PieceAt(World world, Vector3 cell) => world.chunkMap3[world.chunkMap1.IndexOf(cell)];
+
     protected static GameObject Player => GameObject.FindGameObjectWithTag("Player");
 
     protected static GameObject Spawn(GameObject prefab, Vector3 position)

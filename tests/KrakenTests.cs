@@ -31,6 +31,9 @@ public class KrakenTests : GameTest
         GameObject kraken = Spawn(world.KrakinnBoss, new Vector3(0, 0, 100));
         Host.Run(2.5f);
         var tentacles = kraken.GetComponent<krakenControler>().tenticle;
+        // Still where the scene places them under the kraken, not drawn toward the origin.
+        for (int i = 0; i < 3; i++)
+            Assert.True(Vector3.Distance(new Vector3(i * 15 - 15, 0, 12), tentacles[i].transform.localPosition) < 1);
         Transform chaser = tentacles[1].transform;
         Player.transform.position = chaser.position + new Vector3(0, 0, -10);
         Host.Frame();

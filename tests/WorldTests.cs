@@ -6,8 +6,6 @@ using Xunit;
 
 public class WorldTests : GameTest
 {
-    static GameObject PieceAt(World world, Vector3 cell) => world.chunkMap3[world.chunkMap1.IndexOf(cell)];
-
     [Fact]
     public void OceanIsStreamedFromPoolsAroundThePlayer()
     {
@@ -39,15 +37,30 @@ public class WorldTests : GameTest
     [Theory]
     [InlineData(true, "kraken(Clone)")]
     [InlineData(false, "Quest(Clone)")]
-    public void QuestDestinationGetsTheQuestOrTheBossPiece(bool boss, string piece)
+    public void QuestDestinationIsBeyondTheLoadedCellsAndGetsTheQuestOrTheBossPiece(bool boss, string piece)
     {
         World world = Game();
         var quests = Find<Quests>("questManager");
-        quests.destenation = new Vector3(400, 0, 0);
+        // Sailed in from the north-east, so the cells on that side are still loaded.
+        for (int step = 12; step >= 0; step--)
+        {
+            Player.transform.position = new Vector3(20 + step * 10, 0, 20 + step * 10);
+            Host.Frame();
+        }
+        Host.Run(0.2f);
+        for (int i = 0; i < 40; i++)
+        {
+            quests.MakeQuest();
+            Assert.DoesNotContain(quests.destenation, world.chunkMap1);
+        }
         quests.IsBoss = boss;
-        Player.transform.position = new Vector3(400, 0, 0);
-        Host.Frame();
-        Assert.Equal(piece, PieceAt(world, new Vector3(400, 0, 0)).name);
+        Vector3 from = Player.transform.position;
+        for (int step = 1; step <= 20; step++)
+        {
+            Player.transform.position = from + (quests.destenation - from) * (step / 20f);
+            Host.Frame();
+        }
+        Assert.Equal(piece, PieceAt(world, quests.destenation).name);
     }
 }
 
@@ -56,7 +69,7 @@ public class QuestTests : GameTest
     [Fact]
     public void QuestIsMadeAndTravelCountedAndTheBottleGivesTheNext()
     {
-        Game();
+        World world = Game();
         var quests = Find<Quests>("questManager");
         Assert.Equal("Kraken last seen " + quests.distanceToGoal + "M " + quests.directions, Find<Text>("instructionsText").text);
         Assert.Equal(quests.destenation, GameObject.Find("questMarker").transform.position);
@@ -67,16 +80,33 @@ public class QuestTests : GameTest
         Assert.Equal("3m", Find<Text>("travelText").text);
 
         quests.IsBoss = false;
-        Player.transform.position = quests.destenation;
+        Vector3 first = quests.destenation;
+        Player.transform.position = first;
         Host.Run(0.1f);
-        GameObject message = GameObject.Find("message");
+        GameObject piece = PieceAt(world, first);
+        GameObject bottle = piece.GetComponent<spawnBottle>().bottle;
         Assert.False(Find<Canvas>("map-canvas").enabled);
-        Player.transform.position = message.transform.position;
+        Player.transform.position = bottle.transform.position;
         Host.Run(0.1f);
         Assert.Equal(Player.transform.position, quests.startPoint);
         Assert.True(Find<Canvas>("map-canvas").enabled);
-        Assert.True(message == null);
+        Assert.False(bottle.activeSelf);
         Assert.NotNull(GameObject.Find("questSound(Clone)"));
+
+        // Away until the piece is given back to its pool; the next destination reuses that copy,
+        // and its bottle gives a quest again.
+        Vector3 next = quests.destenation;
+        quests.IsBoss = false;
+        Player.transform.position = first - 2 * (next - first);
+        Host.Run(0.2f);
+        Assert.False(piece.activeSelf);
+        Player.transform.position = next;
+        Host.Run(0.1f);
+        Assert.Same(piece, PieceAt(world, next));
+        Player.transform.position = bottle.transform.position;
+        Host.Run(0.1f);
+        Assert.Equal(Player.transform.position, quests.startPoint);
+        Assert.NotEqual(next, quests.destenation);
     }
 
     [Fact]
@@ -97,7 +127,7 @@ public class QuestTests : GameTest
             seen.Add(quests.directions);
             Assert.Equal(signs[quests.directions], (System.Math.Sign(quests.distanceX), System.Math.Sign(quests.distanceZ)));
             foreach (int distance in new[] { quests.distanceX, quests.distanceZ })
-                Assert.Contains(System.Math.Abs(distance), new[] { 0, 80, 120, 160 });
+                Assert.Contains(System.Math.Abs(distance), new[] { 0, 160, 200 });
             Assert.NotEqual(-before, quests.curentDirection);
         }
         Assert.Equal(8, seen.Count);
