@@ -174,7 +174,7 @@ public static class Scenes
         health.health = health.MaxHealth = 3;
         health.moddle = Make("model", ship);
         health.sinkSpeed = -2;
-        health.sinkDistance = 60;
+        health.sinkDistance = 2;
         health.spreadLoot = 3;
         health.treasure.AddRange(new[] { Loot("coins", false, 10), Loot("repairKit", true, 20) });
         Cannons(ship, cannonball, "Player", 25).ignorePlayerInput = true;

@@ -50,6 +50,8 @@ public class PointCamAtTarget : MonoBehaviour
                 vectors.RemoveAt(i);
             }
         }
+        // Nothing to aim at until Start adds the player, or once all are gone.
+        if (vectors.Count == 0) return;
     
         for (int i = 0; i < vectors.Count; i++)
         {
@@ -60,8 +62,6 @@ public class PointCamAtTarget : MonoBehaviour
             
         }
         
-        // An empty list divides by zero; the three player entries keep the list from being empty
-        // while the player exists.
         target = average / vectors.Count;
 
         // Reset after use, since the sum accumulates in a field across frames.

@@ -146,11 +146,10 @@ public class World : MonoBehaviour
         // Range excludes the maximum.
         int num = Random.Range(IgnoreChunksInList, chunks.Count);
 
-        // Integer division truncates toward zero before FloorToInt sees the value. So 95 snaps to
-        // 80, and -50 snaps to -40.
-        x = Mathf.FloorToInt(x / Chunk.size) * Chunk.size;
-        y = Mathf.FloorToInt(y / Chunk.size) * Chunk.size;
-        z = Mathf.FloorToInt(z / Chunk.size) * Chunk.size;
+        // Snaps down to the cell's corner. So 95 snaps to 80, and -50 snaps to -80.
+        x = Mathf.FloorToInt(x / (float)Chunk.size) * Chunk.size;
+        y = Mathf.FloorToInt(y / (float)Chunk.size) * Chunk.size;
+        z = Mathf.FloorToInt(z / (float)Chunk.size) * Chunk.size;
 
         // Each loaded cell is listed once, and it is not rolled again until DeleteChunk removes
         // it.
@@ -303,8 +302,10 @@ public class World : MonoBehaviour
                     }
                 }
 
-                // The cell is recorded whatever type was chosen.
-                chunkMap1.Add(new Vector3(x, y, z));
+                // The cell is recorded only when a piece was placed, so it stays paired with its
+                // piece in chunkMap3; an empty cell is tried again the next frame.
+                if (chunkMap3.Count > chunkMap1.Count)
+                    chunkMap1.Add(new Vector3(x, y, z));
         }
     }
 
@@ -324,6 +325,7 @@ public class World : MonoBehaviour
                 chunkMap3[i].SetActive(false);
                 chunkMap3.Remove(chunkMap3[i]);
                 chunkMap1.Remove(chunkMap1[i]);
+                i--;
             }
         }
     }

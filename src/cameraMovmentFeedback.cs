@@ -37,9 +37,9 @@ public class cameraMovmentFeedback : MonoBehaviour
             float y = Random.RandomRange(-1f, 1f) * ammount;
             float z = Random.RandomRange(-1f, 1f) * ammount;
 
-            // Offsets are placed around the local origin, not around originalPos, within ±ammount
-            // on each axis. The start position is restored after the duration.
-            transform.localPosition = new Vector3(x, y, z);
+            // Offsets are placed around originalPos, within ±ammount on each axis. The start
+            // position is restored after the duration.
+            transform.localPosition = originalPos + new Vector3(x, y, z);
 
             elapsed += Time.deltaTime;
 

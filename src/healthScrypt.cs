@@ -90,10 +90,10 @@ public class healthScrypt : MonoBehaviour
             }
 
             //if this was an emeny object diasable the contolser and begin sinking the boat
-            if (gameObject.tag == "enemy")
+            if (gameObject.tag == "enemy" && !sinking)
             {
-                // Further collisions while sinking run this block again and start another Sink
-                // coroutine.
+                // Only the first fatal hit starts Sink; later collisions while sinking pass by.
+                sinking = true;
                 gameObject.GetComponent<Enemycontroler>().enabled = false;
                 spawnLoot();
                 StartCoroutine((Sink()));
@@ -106,10 +106,10 @@ public class healthScrypt : MonoBehaviour
     private IEnumerator Sink()
     {
         //move the sink object down a small amount then wait for the frame to refresh and run again
-        for (int i = 0; i < sinkDistance; i++)
+        for (float i = 0; i < sinkDistance; i += Mathf.Abs(sinkSpeed) * Time.deltaTime)
         {
-            // The loop runs sinkDistance frames, so depth depends on frame time; sinkSpeed must be
-            // negative to go down.
+            // The loop runs until the model has gone sinkDistance units at any frame rate;
+            // sinkSpeed must be negative to go down.
             moddle.transform.position += new Vector3(0, sinkSpeed * Time.deltaTime, 0);
             yield return null;
         }

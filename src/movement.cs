@@ -32,12 +32,13 @@ public class movement : MonoBehaviour
         curentRotationSpeed = rotSpeed*(((previousMouseX / Screen.width * 100f) - 50))*Time.deltaTime;
 
         
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButton(0))
         {
-            // Sail sound plays only while the button is held.
+            // Sail sound plays only while the button is held; the held state is read, as a press
+            // or release can fall in a frame with no physics step.
             gameObject.GetComponent<AudioSource>().enabled = true;
         }
-        if (Input.GetMouseButtonUp(0))
+        if (!Input.GetMouseButton(0))
         {
             gameObject.GetComponent<AudioSource>().enabled = false;
 

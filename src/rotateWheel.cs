@@ -20,12 +20,13 @@ public class rotateWheel : MonoBehaviour
     void Update()
     {
 
-        if (Input.GetMouseButton(0))
+        // The player is found only after the first frame.
+        if (Input.GetMouseButton(0) && player != null)
         {
             
-        // Reads a value already scaled by deltaTime in FixedUpdate, so wheel speed tracks the
-        // ship's turning.
-        transform.Rotate((Vector3.back),player.GetComponent<movement>().curentRotationSpeed);
+        // The ship's turn per physics step, scaled to this frame, so wheel speed tracks the
+        // ship's turning at any frame rate.
+        transform.Rotate((Vector3.back),player.GetComponent<movement>().curentRotationSpeed / Time.fixedDeltaTime * Time.deltaTime);
             
         }
     }

@@ -33,6 +33,10 @@ public class CameraTests : GameTest
     [Fact]
     public void LookersTurnToTheirTargetsAndTheFeedbackShakeReturns()
     {
+        Load(1);
+        Host.Frame();
+        // The first frame comes before the player is in the focus list.
+        Assert.False(float.IsNaN(Find<PointCamAtTarget>("Main Camera").target.x));
         Game();
         var look = new GameObject("look");
         look.transform.position = new Vector3(0, 10, -10);
@@ -46,7 +50,7 @@ public class CameraTests : GameTest
         Host.Frame();
         shaker.StartCoroutine(shaker.Shake(0.5f, 0.2f));
         Host.Run(0.25f);
-        Assert.True(Vector3.Distance(Vector3.zero, shaker.transform.localPosition) < 0.35f);
+        Assert.True(Vector3.Distance(new Vector3(1, 2, 3), shaker.transform.localPosition) < 0.35f);
         Host.Run(2);
         Assert.Equal(new Vector3(1, 2, 3), shaker.transform.localPosition);
         Assert.True(Vector3.Distance(new Vector3(0, -0.7071f, 0.7071f), look.transform.forward) < 0.01f);

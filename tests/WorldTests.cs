@@ -13,9 +13,9 @@ public class WorldTests : GameTest
         Assert.Equal(200, world.waterList.Count);
         Assert.All(world.waterBlockisland003List, piece => Assert.Equal("WaterBlockisland003(Clone)", piece.name));
         Assert.All(world.waterBlockisland0031List, piece => Assert.Equal("WaterBlockisland0031(Clone)", piece.name));
-        Assert.Equal(9, world.chunkMap1.Count);
-        foreach (float x in new[] { -40f, 0, 40 })
-            foreach (float z in new[] { -40f, 0, 40 })
+        Assert.Equal(16, world.chunkMap1.Count);
+        foreach (float x in new[] { -80f, -40, 0, 40 })
+            foreach (float z in new[] { -80f, -40, 0, 40 })
                 Assert.True(PieceAt(world, new Vector3(x, 0, z)).activeSelf);
         GameObject origin = PieceAt(world, Vector3.zero);
         Assert.Equal("Water(Clone)", origin.name);
@@ -54,13 +54,27 @@ public class WorldTests : GameTest
             Assert.DoesNotContain(quests.destenation, world.chunkMap1);
         }
         quests.IsBoss = boss;
-        Vector3 from = Player.transform.position;
-        for (int step = 1; step <= 20; step++)
-        {
-            Player.transform.position = from + (quests.destenation - from) * (step / 20f);
-            Host.Frame();
-        }
+        SailToTheDestination();
         Assert.Equal(piece, PieceAt(world, quests.destenation).name);
+
+        // The next one 160 east, while the last one's piece is still loaded, gets its piece too,
+        // and every loaded piece stays paired with its cell.
+        quests.destenation += new Vector3(160, 0, 0);
+        SailToTheDestination();
+        Host.Run(0.1f);
+        Assert.Equal(piece, PieceAt(world, quests.destenation).name);
+        for (int i = 0; i < world.chunkMap1.Count; i++)
+            Assert.Equal(world.chunkMap1[i], world.chunkMap3[i].transform.position);
+
+        void SailToTheDestination()
+        {
+            Vector3 from = Player.transform.position;
+            for (int step = 1; step <= 20; step++)
+            {
+                Player.transform.position = from + (quests.destenation - from) * (step / 20f);
+                Host.Frame();
+            }
+        }
     }
 }
 

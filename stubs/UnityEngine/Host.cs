@@ -23,7 +23,7 @@ namespace UnityEngine
         internal static double time, unscaledTime, fixedTime;
         internal static int frameCount, activeScene = -1;
         internal static int? pendingScene;
-        const float fixedDeltaTime = 0.02f;
+        static float fixedDeltaTime => Time.fixedDeltaTime;
         static bool building;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 

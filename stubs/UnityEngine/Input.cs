@@ -66,6 +66,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
+        public static float fixedDeltaTime => 0.02f;
         public static float timeScale { get; set; } = 1;
     }
 }
