@@ -55,10 +55,10 @@ public class World : MonoBehaviour
     {
         // There is only one boss instance, so a second boss cell finds no free object while it is
         // active.
-        GameObject antagonist1 = Instantiate(KrakinnBoss);
-        antagonist1.SetActive(false);
-        KrakinnBossList.Add(antagonist1);
-        antagonist1.transform.SetParent(gameObject.transform);
+        GameObject krakinnBoss = Instantiate(KrakinnBoss);
+        krakinnBoss.SetActive(false);
+        KrakinnBossList.Add(krakinnBoss);
+        krakinnBoss.transform.SetParent(gameObject.transform);
 
         // Each pool gets ((renderDistance + 7)²) × 2 objects. For example, renderDistance 3 gives
         // 200 of each.
@@ -144,7 +144,7 @@ public class World : MonoBehaviour
 
         // Picks a random index from IgnoreChunksInList up to chunks.Count - 1. The int overload of
         // Range excludes the maximum.
-        int num = Random.Range(IgnoreChunksInList, chunks.Count);
+        int chunkIndex = Random.Range(IgnoreChunksInList, chunks.Count);
 
         // Snaps down to the cell's corner. So 95 snaps to 80, and -50 snaps to -80.
         x = Mathf.FloorToInt(x / (float)Chunk.size) * Chunk.size;
@@ -160,20 +160,20 @@ public class World : MonoBehaviour
             // origin forces entry 5 and overrides both.
             if (new Vector3(x, y, z) == QuestManager.GetComponent<Quests>().destenation)
             {
-                num = 1;
+                chunkIndex = 1;
                 if (QuestManager.GetComponent<Quests>().IsBoss)
                 {
-                    num = 0;
+                    chunkIndex = 0;
                 }
             }
             if (new Vector3(x, y, z) == new Vector3(0, 0, 0))
             {
-                num = 5;
+                chunkIndex = 5;
             }
 
             // Entries in chunks are matched against these exact strings. A name matching none
             // places no object.
-            if (chunks[num] == "krackenBoss")
+            if (chunks[chunkIndex] == "krackenBoss")
             {
                 for (int i = 0; i < KrakinnBossList.Count; i++)
                 {
@@ -187,7 +187,7 @@ public class World : MonoBehaviour
                 }
             }
 
-            if (chunks[num] == "Quest")
+            if (chunks[chunkIndex] == "Quest")
             {
                 for (int i = 0; i < questList.Count; i++)
                 {
@@ -201,7 +201,7 @@ public class World : MonoBehaviour
                 }
             }
 
-            if (chunks[num] == "Water")
+            if (chunks[chunkIndex] == "Water")
             {
                 for (int i = 0; i < waterList.Count; i++)
                 {
@@ -216,7 +216,7 @@ public class World : MonoBehaviour
             }
 
 
-                if (chunks[num] == "WaterBlockisland001")
+                if (chunks[chunkIndex] == "WaterBlockisland001")
                 {
                     for (int i = 0; i < waterBlockisland001List.Count; i++)
                     {
@@ -230,7 +230,7 @@ public class World : MonoBehaviour
                     }
                 }
 
-                if (chunks[num] == "WaterBlockisland0011")
+                if (chunks[chunkIndex] == "WaterBlockisland0011")
                 {
                     for (int i = 0; i < waterBlockisland0011List.Count; i++)
                     {
@@ -245,7 +245,7 @@ public class World : MonoBehaviour
                 }
 
 
-                if (chunks[num] == "WaterBlockisland002")
+                if (chunks[chunkIndex] == "WaterBlockisland002")
                 {
                     for (int i = 0; i < waterBlockisland002List.Count; i++)
                     {
@@ -259,7 +259,7 @@ public class World : MonoBehaviour
                     }
                 }
 
-                if (chunks[num] == "WaterBlockisland0021")
+                if (chunks[chunkIndex] == "WaterBlockisland0021")
                 {
                     for (int i = 0; i < waterBlockisland0021List.Count; i++)
                     {
@@ -274,7 +274,7 @@ public class World : MonoBehaviour
                 }
 
 
-                if (chunks[num] == "WaterBlockisland003")
+                if (chunks[chunkIndex] == "WaterBlockisland003")
                 {
                     for (int i = 0; i < waterBlockisland003List.Count; i++)
                     {
@@ -288,7 +288,7 @@ public class World : MonoBehaviour
                     }
                 }
 
-                if (chunks[num] == "WaterBlockisland0031")
+                if (chunks[chunkIndex] == "WaterBlockisland0031")
                 {
                     for (int i = 0; i < waterBlockisland0031List.Count; i++)
                     {
