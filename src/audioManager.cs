@@ -26,20 +26,20 @@ public class audioManager : MonoBehaviour
     void Start()
     {
         // Sources are appended, so any entries already in the inspector lists stay in the pool.
-        for (int num = 0; num < audioClipClones; num++)
+        for (int i = 0; i < audioClipClones; i++)
         {
-            GameObject obj = new GameObject("sounds" + num);
-            obj.AddComponent<AudioSource>().clip = soundTreasure;
-            obj.transform.parent = gameObject.transform;
-            soundsTreasure.Add(obj);
+            GameObject newSound = new GameObject("sounds" + i);
+            newSound.AddComponent<AudioSource>().clip = soundTreasure;
+            newSound.transform.parent = gameObject.transform;
+            soundsTreasure.Add(newSound);
         }
 
-        for (int num = 0; num < audioClipClones; num++)
+        for (int i = 0; i < audioClipClones; i++)
         {
-            GameObject obj = new GameObject("sounds" + num);
-            obj.AddComponent<AudioSource>().clip = soundExplotion;
-            obj.transform.parent = gameObject.transform;
-            soundsExplotion.Add(obj);
+            GameObject newSound = new GameObject("sounds" + i);
+            newSound.AddComponent<AudioSource>().clip = soundExplotion;
+            newSound.transform.parent = gameObject.transform;
+            soundsExplotion.Add(newSound);
         }
 
     }
