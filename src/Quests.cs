@@ -144,8 +144,8 @@ public class Quests : MonoBehaviour
 
        // Integer division already truncates toward zero; e.g. -130/40 = -3 gives -120, so the snap
        // is toward zero.
-       distanceX = Mathf.FloorToInt(distanceX / 40)*40;
-       distanceZ = Mathf.FloorToInt(distanceZ / 40)*40;
+       distanceX = Mathf.FloorToInt(distanceX / Chunk.size)*Chunk.size;
+       distanceZ = Mathf.FloorToInt(distanceZ / Chunk.size)*Chunk.size;
 
        // Avoids sending the player straight back; the retry reruns the whole quest, including boss
        // roll and placement, and the outer call then continues.
@@ -175,7 +175,7 @@ public class Quests : MonoBehaviour
 
 
        // Start is snapped to the 40-unit grid too, so destinations land on grid points.
-       destenation = new Vector3(Mathf.FloorToInt(startPoint.x/40)*40, 0, Mathf.FloorToInt(startPoint.z/40)*40)+(new Vector3(distanceX,
+       destenation = new Vector3(Mathf.FloorToInt(startPoint.x/Chunk.size)*Chunk.size, 0, Mathf.FloorToInt(startPoint.z/Chunk.size)*Chunk.size)+(new Vector3(distanceX,
            0, distanceZ));
        
        destenationMarcker.transform.position = destenation;
