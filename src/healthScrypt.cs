@@ -96,7 +96,7 @@ public class healthScrypt : MonoBehaviour
                 sinking = true;
                 gameObject.GetComponent<Enemycontroler>().enabled = false;
                 spawnLoot();
-                StartCoroutine((Sink()));
+                StartCoroutine(Sink());
             }
 
         }

@@ -59,11 +59,11 @@ public class movement : MonoBehaviour
 
                 gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * thrust, ForceMode.Force);
 
-                transform.Rotate(Vector3.up, (curentRotationSpeed));
+                transform.Rotate(Vector3.up, curentRotationSpeed);
             }
         }
         // Heels the model up to ±10 degrees, leaning opposite to the turn side; 90 on y aligns the
         // model with the hull.
-        shipModdle.transform.localRotation = Quaternion.Euler(((((previousMouseX-(Screen.width/2))/(float)Screen.width) * (-20.0f))), 90, 0);
+        shipModdle.transform.localRotation = Quaternion.Euler((previousMouseX-(Screen.width/2))/Screen.width * -20.0f, 90, 0);
     }
 }
