@@ -42,10 +42,10 @@ public class spawnEnemies : MonoBehaviour
             int randomShipPositionX = Random.Range(ShipMaxDistance * -1, ShipMaxDistance);
             int randomShipPositionZ = Random.Range(ShipMaxDistance * -1, ShipMaxDistance);
                     // Keeps each prefab's own y so ships sit at their designed height.
-                    var newBox = Instantiate(enemies[randomCharacter], new Vector3(this.gameObject.transform.position.x + randomShipPositionX, enemies[randomCharacter].transform.position.y, this.gameObject.transform.position.z + randomShipPositionZ), Quaternion.identity);
+                    var newShip = Instantiate(enemies[randomCharacter], new Vector3(this.gameObject.transform.position.x + randomShipPositionX, enemies[randomCharacter].transform.position.y, this.gameObject.transform.position.z + randomShipPositionZ), Quaternion.identity);
                     // Ships go under the shared enemyHolder, not this tile, so they are not
                     // disabled with it.
-                    newBox.transform.SetParent(enemyHolder.transform);
+                    newShip.transform.SetParent(enemyHolder.transform);
             }
             
           
